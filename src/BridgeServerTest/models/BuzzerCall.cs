@@ -1,0 +1,6 @@
+namespace BridgeServerTest.models
+{
+    public class BuzzerCall
+    {
+    }
+}
