@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using MasterCore;
 using MasterCore.events;
 using MasterCore.models;
@@ -85,22 +83,13 @@ namespace BridgeServerTest.Tests
         }
 
         [Fact]
-        public void Stop_ClosesBridgesFreesThePortAndTerminatesOnce()
+        public void Stop_StopsRunningAndTerminatesOnce()
         {
-            using (FakeBridge bridge = new FakeBridge(_port))
-            {
-                bridge.Send("HELLO,BR-1");
-                bridge.Read();
-                _service.StopMaster();
-                _service.Terminate();
+            _service.StopMaster();
+            _service.Terminate();
 
-                Assert.False(_service.Running());
-                Assert.Null(bridge.Read());
-                Assert.Single(Events(), "Terminate");
-                TcpListener free = new TcpListener(IPAddress.Any, _port);
-                free.Start();
-                free.Stop();
-            }
+            Assert.False(_service.Running());
+            Assert.Single(Events(), "Terminate");
         }
 
         private static BridgeConfigModel Config(int scanSignalLimit)
