@@ -27,7 +27,7 @@ namespace MasterCore
         private int _deviceLostThreshold;
         private BridgeListener _listener;
         private Timer _lostTimer;
-        private bool _running = false;
+        private volatile bool _running = false;
         private Object _lock = new Object();
 
         // Online bridges and beacons, with the time they were last heard.
@@ -115,18 +115,20 @@ namespace MasterCore
         private void Hello(BridgeConnection connection, String uuid)
         {
             BridgeConfigModel config;
-            bool onlined;
+            bool onlined, connected;
             lock (_lock)
             {
                 config = DataBase.GetBridgeConfig(uuid);
                 if (!_running || config == null) return;
+                connected = !uuid.Equals(connection.BridgeUUID);
                 connection.BridgeUUID = uuid;
                 _connections[uuid] = connection;
                 onlined = !_bridgeSeen.ContainsKey(uuid);
                 _bridgeSeen[uuid] = DateTime.Now;
             }
+            // A bridge that reconnects before its lost threshold needs its config on the new connection too.
+            if (onlined || connected) connection.Send(ConfigLine(config));
             if (!onlined) return;
-            connection.Send(ConfigLine(config));
             BridgeOnlined?.Invoke(this, new BridgeOnlineEventArgs { UUID = uuid, Config = config });
         }
 

@@ -147,6 +147,11 @@ namespace BridgeServerTest.Tests
                 Ui.WaitFor(() => ui.Logged("Bridge\tBR-1\tOnline"));
                 Assert.Equal("O", ui.Cell("dgBridge", 0, 1));
                 Assert.Equal("-80", ui.Cell("dgBridge", 0, 2));
+                using (FakeBridge rebooted = new FakeBridge(ui.Port))
+                {
+                    rebooted.Send("HELLO,BR-1");
+                    Assert.Equal("CONFIG,4,4,5,-80,-90,10,True,True", rebooted.Read());
+                }
 
                 Ui.WaitFor(() => ui.Logged("Bridge\tBR-1\tOffline"));
                 Assert.Equal("", ui.Cell("dgBridge", 0, 1));
