@@ -43,7 +43,7 @@ namespace BridgeServerTest
         private Search formRead = null;
 
         private bool exitBrokerThread = false;
-        private bool exitMasterThread = false;
+        private volatile bool exitMasterThread = false;
 
         //Default Config
         private bool _bridgeEnableBandFilter = true;
@@ -393,6 +393,7 @@ namespace BridgeServerTest
             else
             {
                 DataGridViewRow selectRow = dgBridge.CurrentRow;
+                if (selectRow == null || selectRow.IsNewRow) return;
                 String uuid = selectRow.Cells[0].Value.ToString();
                 if (MessageBox.Show(String.Format("Delete bridge [{0}] ?", uuid), "Warning", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
                 _bridges.Remove(uuid);
@@ -404,6 +405,12 @@ namespace BridgeServerTest
         {
             StringBuilder builder = new StringBuilder();
             String uuid = txtBridgeUuid.Text;
+
+            if (_bridges.ContainsKey(uuid))
+            {
+                MessageBox.Show(String.Format("Bridge [{0}] already exists.", uuid), "Warning");
+                return;
+            }
 
             Bridge bridge = new Bridge(uuid);
             BridgeConfigModel config = new BridgeConfigModel();
@@ -483,6 +490,8 @@ namespace BridgeServerTest
                 DataGridViewRow addRow = dgBeacon.Rows[index];
                 addRow.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             }
+
+            if (_beacons.Count <= 0) btnDeviceDel.Visible = false;
         }
 
         private void dgBeacon_Update(BridgeServerTest.models.Beacon beacon)
@@ -536,6 +545,7 @@ namespace BridgeServerTest
             else
             {
                 DataGridViewRow selectRow = dgBeacon.CurrentRow;
+                if (selectRow == null || selectRow.IsNewRow) return;
                 String uuid = selectRow.Cells[0].Value.ToString();
                 if (MessageBox.Show(String.Format("Delete device [{0}] ?", uuid), "Warning", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
                 _beacons.Remove(uuid);
@@ -562,6 +572,12 @@ namespace BridgeServerTest
         private void btnDeviceSave_Click(object sender, EventArgs e)
         {
             String _uuid = txtDeviceUuid.Text;
+
+            if (_beacons.ContainsKey(_uuid))
+            {
+                MessageBox.Show(String.Format("Device [{0}] already exists.", _uuid), "Warning");
+                return;
+            }
 
             Beacon beacon = new Beacon(_uuid);
             _beacons.Add(_uuid, beacon);
@@ -663,9 +679,17 @@ namespace BridgeServerTest
             masterService.BridgeOfflined += new BaseEventHandler(MasterService_BridgeOfflined);
             masterService.BeaconMessage += new BeaconEventHandler(MasterService_BeaconMessage);
 
-            masterService.Start(0);
-            Console.WriteLine("Master Service Running.");
             exitMasterThread = false;
+            try
+            {
+                masterService.Start(0);
+            }
+            catch (SocketException ex)
+            {
+                AppendLog(ex.Message);
+                return;
+            }
+            Console.WriteLine("Master Service Running.");
             while (!exitMasterThread)
             {
                 while (masterService.Running())
@@ -673,6 +697,7 @@ namespace BridgeServerTest
                     if (exitMasterThread) masterService.Terminate();
                     Thread.Sleep(1000);
                 }
+                Thread.Sleep(1000);
             }
 
             Console.WriteLine("Master Service Terminate.");
@@ -888,7 +913,7 @@ namespace BridgeServerTest
         private void btnBridgeConfig_Click(object sender, EventArgs e)
         {
             DataGridViewRow selectRow = dgBridge.CurrentRow;
-            if (selectRow == null) return;
+            if (selectRow == null || selectRow.IsNewRow) return;
             String uuid = selectRow.Cells[0].Value.ToString();
             BridgeServerTest.models.Bridge bridge = _bridges[uuid];
             if (bridge == null) return;

@@ -48,14 +48,22 @@ namespace BridgeServerTest.Tests
                 ui.Get<TextBox>(uuid).Text = "X-1";
                 ui.Click(save);
                 Assert.Equal("X-1", ui.Cell(grid, 0, 0));
+                ui.Click(add);
+                ui.Get<TextBox>(uuid).Text = "X-1";
+                Assert.Contains("[X-1] already exists", Ui.Answer(d => d.DialogResult = DialogResult.OK, () => ui.Click(save)));
+                Assert.Null(ui.Cell(grid, 1, 0));
+                ui.Click(delete);
 
                 DataGridView view = ui.Get<DataGridView>(grid);
+                view.CurrentCell = view.Rows[1].Cells[0];
+                ui.Click(delete);
                 view.CurrentCell = view.Rows[0].Cells[0];
                 Assert.Equal(question, Ui.Answer(d => d.DialogResult = DialogResult.No, () => ui.Click(delete)));
                 Assert.Equal("X-1", ui.Cell(grid, 0, 0));
 
                 Ui.Answer(d => d.DialogResult = DialogResult.Yes, () => ui.Click(delete));
                 Assert.Null(ui.Cell(grid, 0, 0));
+                Assert.False(ui.Get<Button>(delete).Visible);
             }
         }
 
@@ -114,6 +122,13 @@ namespace BridgeServerTest.Tests
         {
             using (Ui ui = new Ui())
             {
+                TcpListener taken = new TcpListener(IPAddress.Any, ui.Port);
+                taken.Start();
+                ui.Click("btnStart");
+                Ui.WaitFor(() => ui.Get<ListBox>("lstLog").Items.Count == 1);
+                Assert.True(ui.Get<Button>("btnStart").Visible);
+                taken.Stop();
+
                 ui.Start();
                 Assert.False(ui.Get<Button>("btnStart").Visible);
                 Assert.False(ui.Get<Button>("btnBridgeAdd").Visible);
@@ -193,6 +208,8 @@ namespace BridgeServerTest.Tests
             using (Ui ui = new Ui())
             using (FakeBridge bridge = new FakeBridge(StartWith(ui)))
             {
+                ui.Get<DataGridView>("dgBridge").CurrentCell = ui.Get<DataGridView>("dgBridge").Rows[1].Cells[0];
+                ui.Click("btnBridgeConfig");
                 ui.Get<DataGridView>("dgBridge").CurrentCell = ui.Get<DataGridView>("dgBridge").Rows[0].Cells[0];
                 Assert.Equal("Bridge [BR-1]not online.", Ui.Answer(d => d.DialogResult = DialogResult.OK, () => ui.Click("btnBridgeConfig")));
 
