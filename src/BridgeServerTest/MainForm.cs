@@ -606,10 +606,10 @@ namespace BridgeServerTest
 
         private String TextStatusToString(int status)
         {
-            if (status == 0) return "Wait";
-            else if (status == 1) return "Sented";
-            else if (status == 2) return "Have Read";
-            else if (status == 3) return "Timeout";
+            if (status == GATEWAY_STATUS_INIT) return "Wait";
+            else if (status == GATEWAY_STATUS_SENTED) return "Sented";
+            else if (status == GATEWAY_STATUS_HAVE_READ) return "Have Read";
+            else if (status == GATEWAY_STATUS_TIMEOUT) return "Timeout";
             else return "";
         }
 
