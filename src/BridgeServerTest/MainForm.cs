@@ -152,7 +152,7 @@ namespace BridgeServerTest
 
             String _brokerLostThreshold = MyIni.IniReadValue(key, "BrokerLostThreshold");
             if (_brokerLostThreshold.Equals("")) MyIni.IniWriteValue(key, "BrokerLostThreshold", this._brokerLostThreshold.ToString());
-            else this._brokerLostThreshold = int.Parse(_brokerLostThreshold); ;
+            else this._brokerLostThreshold = int.Parse(_brokerLostThreshold);
 
             String _port = MyIni.IniReadValue(key, "ServerPort");
             if (_port.Equals("")) MyIni.IniWriteValue(key, "ServerPort", this._serverPort.ToString());
@@ -403,7 +403,6 @@ namespace BridgeServerTest
 
         private void btnBridgeSave_Click(object sender, EventArgs e)
         {
-            StringBuilder builder = new StringBuilder();
             String uuid = txtBridgeUuid.Text;
 
             if (_bridges.ContainsKey(uuid))
