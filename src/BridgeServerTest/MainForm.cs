@@ -696,7 +696,6 @@ namespace BridgeServerTest
                     if (exitMasterThread) masterService.Terminate();
                     Thread.Sleep(1000);
                 }
-                Thread.Sleep(1000);
             }
 
             Console.WriteLine("Master Service Terminate.");
