@@ -122,7 +122,7 @@ namespace BridgeServerTest.Tests
         {
             using (Ui ui = new Ui())
             {
-                TcpListener taken = new TcpListener(IPAddress.Any, ui.Port);
+                TcpListener taken = new TcpListener(IPAddress.Loopback, ui.Port);
                 taken.Start();
                 ui.Click("btnStart");
                 Ui.WaitFor(() => ui.Get<ListBox>("lstLog").Items.Count == 1);
